@@ -1,0 +1,375 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using DosiMed.My.Resources;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace DosiMed
+{
+    [DesignerGenerated()]
+    public class Form2 : Form
+    {
+        private static System.Collections.Generic.List<System.WeakReference> __ENCList = new System.Collections.Generic.List<System.WeakReference>();
+
+        [DebuggerNonUserCode()]
+        public Form2()
+        {
+            __ENCAddToList(this);
+            InitializeComponent();
+        }
+
+        [DebuggerNonUserCode()]
+        private static void __ENCAddToList(object value)
+        {
+            checked
+            {
+                bool lockTaken = false;
+                var obj = __ENCList;
+                try
+                {
+                    System.Threading.Monitor.Enter(obj, ref lockTaken);
+                    if (__ENCList.Count == __ENCList.Capacity)
+                    {
+                        int num3 = 0;
+                        int num = __ENCList.Count - 1;
+                        for (int i = 0; i <= num; i++)
+                        {
+                            var wr = __ENCList[i];
+                            if (wr.IsAlive)
+                            {
+                                if (i != num3)
+                                    __ENCList[num3] = __ENCList[i];
+                                num3++;
+                            }
+                        }
+                        __ENCList.RemoveRange(num3, __ENCList.Count - num3);
+                        __ENCList.Capacity = __ENCList.Count;
+                    }
+                    __ENCList.Add(new System.WeakReference(RuntimeHelpers.GetObjectValue(value)));
+                }
+                finally
+                {
+                    if (lockTaken)
+                        System.Threading.Monitor.Exit(obj);
+                }
+            }
+        }
+
+        // Das Dispose überschreibt den Löschvorgang der Basisklasse, um Komponenten zu bereinigen.
+        [DebuggerNonUserCode()]
+        protected override void Dispose(bool disposing)
+        {
+            try
+            {
+                if (disposing && components is not null)
+                    components.Dispose();
+            }
+            finally
+            {
+                base.Dispose(disposing);
+            }
+        }
+
+        // Hinweis: Die folgende Prozedur ist für den Windows Form-Designer erforderlich.
+        // Es kann mit dem Windows Form-Designer modifiziert werden.  
+        // Verwenden Sie nicht den Code-Editor zur Bearbeitung.
+        [DebuggerStepThrough()]
+        private void InitializeComponent()
+        {
+            TextBox1 = new TextBox();
+            MenuStrip1 = new MenuStrip();
+            ZurückToolStripMenuItem = new ToolStripMenuItem();
+            DruckenToolStripMenuItem = new ToolStripMenuItem();
+            InDieZwischenablageKopierenToolStripMenuItem = new ToolStripMenuItem();
+            BeendenToolStripMenuItem = new ToolStripMenuItem();
+            PrintDocument1 = new System.Drawing.Printing.PrintDocument();
+            PrintDialog1 = new PrintDialog();
+            MenuStrip1.SuspendLayout();
+            SuspendLayout();
+            // 
+            // TextBox1
+            // 
+            TextBox1.Font = new Font("Courier New", 10.2f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            TextBox1.Location = new Point(12, 31);
+            TextBox1.Multiline = true;
+            TextBox1.Name = "TextBox1";
+            TextBox1.ScrollBars = ScrollBars.Vertical;
+            TextBox1.Size = new Size(1042, 561);
+            TextBox1.TabIndex = 0;
+            // 
+            // MenuStrip1
+            // 
+            MenuStrip1.Items.AddRange(new ToolStripItem[] { ZurückToolStripMenuItem, DruckenToolStripMenuItem, InDieZwischenablageKopierenToolStripMenuItem, BeendenToolStripMenuItem });
+            MenuStrip1.Location = new Point(0, 0);
+            MenuStrip1.Name = "MenuStrip1";
+            MenuStrip1.Size = new Size(1066, 28);
+            MenuStrip1.TabIndex = 1;
+            MenuStrip1.Text = "MenuStrip1";
+            // 
+            // ZurückToolStripMenuItem
+            // 
+            ZurückToolStripMenuItem.Name = "ZurückToolStripMenuItem";
+            ZurückToolStripMenuItem.Size = new Size(65, 24);
+            ZurückToolStripMenuItem.Text = "Zurück";
+            // 
+            // DruckenToolStripMenuItem
+            // 
+            DruckenToolStripMenuItem.Name = "DruckenToolStripMenuItem";
+            DruckenToolStripMenuItem.Size = new Size(75, 24);
+            DruckenToolStripMenuItem.Text = "Drucken";
+            // 
+            // InDieZwischenablageKopierenToolStripMenuItem
+            // 
+            InDieZwischenablageKopierenToolStripMenuItem.Name = "InDieZwischenablageKopierenToolStripMenuItem";
+            InDieZwischenablageKopierenToolStripMenuItem.Size = new Size(231, 24);
+            InDieZwischenablageKopierenToolStripMenuItem.Text = "in die Zwischenablage kopieren";
+            // 
+            // BeendenToolStripMenuItem
+            // 
+            BeendenToolStripMenuItem.Name = "BeendenToolStripMenuItem";
+            BeendenToolStripMenuItem.Size = new Size(79, 24);
+            BeendenToolStripMenuItem.Text = "Beenden";
+            // 
+            // PrintDialog1
+            // 
+            PrintDialog1.UseEXDialog = true;
+            // 
+            // Form2
+            // 
+            AutoScaleDimensions = new SizeF(8f, 16f);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(1066, 604);
+            Controls.Add(TextBox1);
+            Controls.Add(MenuStrip1);
+            MainMenuStrip = MenuStrip1;
+            Name = "Form2";
+            Text = "DosiMed (C) Dr. Norletec";
+            MenuStrip1.ResumeLayout(false);
+            MenuStrip1.PerformLayout();
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        private IContainer components;
+        [AccessedThroughProperty("TextBox1")]
+        private TextBox _TextBox1;
+
+        internal virtual TextBox TextBox1
+        {
+            [DebuggerNonUserCode()]
+            get
+            {
+                return _TextBox1;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            [DebuggerNonUserCode()]
+            set
+            {
+                _TextBox1 = value;
+            }
+        }
+
+        [AccessedThroughProperty("MenuStrip1")]
+        private MenuStrip _MenuStrip1;
+
+        internal virtual MenuStrip MenuStrip1
+        {
+            [DebuggerNonUserCode()]
+            get
+            {
+                return _MenuStrip1;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            [DebuggerNonUserCode()]
+            set
+            {
+                _MenuStrip1 = value;
+            }
+        }
+
+        [AccessedThroughProperty("ZurückToolStripMenuItem")]
+        private ToolStripMenuItem _ZurückToolStripMenuItem;
+
+        internal virtual ToolStripMenuItem ZurückToolStripMenuItem
+        {
+            [DebuggerNonUserCode()]
+            get
+            {
+                return _ZurückToolStripMenuItem;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            [DebuggerNonUserCode()]
+            set
+            {
+                EventHandler value2 = ZurückToolStripMenuItem_Click;
+                if (_ZurückToolStripMenuItem is not null)
+                    _ZurückToolStripMenuItem.Click -= value2;
+                _ZurückToolStripMenuItem = value;
+                if (_ZurückToolStripMenuItem is not null)
+                    _ZurückToolStripMenuItem.Click += value2;
+            }
+        }
+
+        [AccessedThroughProperty("DruckenToolStripMenuItem")]
+        private ToolStripMenuItem _DruckenToolStripMenuItem;
+
+        internal virtual ToolStripMenuItem DruckenToolStripMenuItem
+        {
+            [DebuggerNonUserCode()]
+            get
+            {
+                return _DruckenToolStripMenuItem;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            [DebuggerNonUserCode()]
+            set
+            {
+                EventHandler value2 = DruckenToolStripMenuItem_Click;
+                if (_DruckenToolStripMenuItem is not null)
+                    _DruckenToolStripMenuItem.Click -= value2;
+                _DruckenToolStripMenuItem = value;
+                if (_DruckenToolStripMenuItem is not null)
+                    _DruckenToolStripMenuItem.Click += value2;
+            }
+        }
+
+        [AccessedThroughProperty("InDieZwischenablageKopierenToolStripMenuItem")]
+        private ToolStripMenuItem _InDieZwischenablageKopierenToolStripMenuItem;
+
+        internal virtual ToolStripMenuItem InDieZwischenablageKopierenToolStripMenuItem
+        {
+            [DebuggerNonUserCode()]
+            get
+            {
+                return _InDieZwischenablageKopierenToolStripMenuItem;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            [DebuggerNonUserCode()]
+            set
+            {
+                EventHandler value2 = InDieZwischenablageKopierenToolStripMenuItem_Click;
+                if (_InDieZwischenablageKopierenToolStripMenuItem is not null)
+                    _InDieZwischenablageKopierenToolStripMenuItem.Click -= value2;
+                _InDieZwischenablageKopierenToolStripMenuItem = value;
+                if (_InDieZwischenablageKopierenToolStripMenuItem is not null)
+                    _InDieZwischenablageKopierenToolStripMenuItem.Click += value2;
+            }
+        }
+
+        [AccessedThroughProperty("BeendenToolStripMenuItem")]
+        private ToolStripMenuItem _BeendenToolStripMenuItem;
+
+        internal virtual ToolStripMenuItem BeendenToolStripMenuItem
+        {
+            [DebuggerNonUserCode()]
+            get
+            {
+                return _BeendenToolStripMenuItem;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            [DebuggerNonUserCode()]
+            set
+            {
+                EventHandler value2 = BeendenToolStripMenuItem_Click;
+                if (_BeendenToolStripMenuItem is not null)
+                    _BeendenToolStripMenuItem.Click -= value2;
+                _BeendenToolStripMenuItem = value;
+                if (_BeendenToolStripMenuItem is not null)
+                    _BeendenToolStripMenuItem.Click += value2;
+            }
+        }
+
+        [AccessedThroughProperty("PrintDocument1")]
+        private System.Drawing.Printing.PrintDocument _PrintDocument1;
+
+        internal virtual System.Drawing.Printing.PrintDocument PrintDocument1
+        {
+            [DebuggerNonUserCode()]
+            get
+            {
+                return _PrintDocument1;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            [DebuggerNonUserCode()]
+            set
+            {
+                _PrintDocument1 = value;
+            }
+        }
+
+        [AccessedThroughProperty("PrintDialog1")]
+        private PrintDialog _PrintDialog1;
+
+        internal virtual PrintDialog PrintDialog1
+        {
+            [DebuggerNonUserCode()]
+            get
+            {
+                return _PrintDialog1;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            [DebuggerNonUserCode()]
+            set
+            {
+                _PrintDialog1 = value;
+            }
+        }
+
+        private void ZurückToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Visible = false;
+            My.MyProject.Forms.Form1.Visible = true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
+        private void BeendenToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ProjectData.EndApp();
+        }
+
+        private void PrintText(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
+        {
+            ev.Graphics.DrawString(TextBox1.Text, new Font("Courier New", 12.0f, FontStyle.Regular), Brushes.Black, 40.0f, 80.0f);
+            ev.HasMorePages = false;
+        }
+
+        private void DruckenToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (PrintDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                try
+                {
+                    var pd = new System.Drawing.Printing.PrintDocument();
+                    pd.PrinterSettings = PrintDialog1.PrinterSettings;
+                    pd.PrintPage += PrintText;
+                    pd.Print();
+                }
+                catch (Exception ex)
+                {
+                    ProjectData.SetProjectError(ex);
+                    var ex1 = ex;
+                    MessageBox.Show("Leider ist beim Drucken ein Fehler aufgetreten", ex1.ToString());
+                    ProjectData.ClearProjectError();
+                }
+            }
+        }
+
+        private void InDieZwischenablageKopierenToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Clipboard.Clear();
+            if (!string.IsNullOrEmpty(TextBox1.Text))
+                Clipboard.SetText(TextBox1.Text);
+        }
+    }
+}
