@@ -129,6 +129,7 @@ public class ProgrammTests : IDisposable
     }
 
     // Klickt den Menüpunkt und beantwortet jeden modalen Dialog mit OK; gibt die Texte der Meldungsfenster zurück.
+    // Monos Meldungsfenster hält seinen Text im Feld msgbox_text; er wird nicht als Steuerelement gezeigt.
     private static string[] AnswerDialogs(ToolStripMenuItem item)
     {
         var messages = new System.Collections.Generic.List<string>();
