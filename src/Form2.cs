@@ -338,10 +338,19 @@ namespace DosiMed
             ProjectData.EndApp();
         }
 
+        // Stelle im Text, an der die nächste Druckseite beginnt.
+        private int PrintPosition;
+
         private void PrintText(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
         {
-            ev.Graphics.DrawString(TextBox1.Text, new Font("Courier New", 12.0f, FontStyle.Regular), Brushes.Black, 40.0f, 80.0f);
-            ev.HasMorePages = false;
+            using var font = new Font("Courier New", 12.0f, FontStyle.Regular);
+            using var format = new StringFormat(StringFormatFlags.LineLimit);
+            var area = new RectangleF(40.0f, 80.0f, ev.MarginBounds.Right - 40.0f, ev.MarginBounds.Bottom - 80.0f);
+            var rest = TextBox1.Text.Substring(PrintPosition);
+            ev.Graphics.MeasureString(rest, font, area.Size, format, out int chars, out _);
+            ev.Graphics.DrawString(rest.Substring(0, chars), font, Brushes.Black, area, format);
+            PrintPosition += chars;
+            ev.HasMorePages = PrintPosition < TextBox1.Text.Length;
         }
 
         private void DruckenToolStripMenuItem_Click(object sender, EventArgs e)
@@ -353,6 +362,7 @@ namespace DosiMed
                     var pd = new System.Drawing.Printing.PrintDocument();
                     pd.PrinterSettings = PrintDialog1.PrinterSettings;
                     pd.PrintPage += PrintText;
+                    PrintPosition = 0;
                     pd.Print();
                 }
                 catch (Exception ex)

@@ -97,22 +97,15 @@ public class ProgrammTests : IDisposable
     [Fact]
     public void Drucken_SchreibtDenTextAufDenPdfDrucker()
     {
-        var pdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-        var before = Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder, "*.pdf") : new string[0];
-        var form2 = MyProject.Forms.Form2;
-        form2.TextBox1.Text = "Zeile eins\r\nZeile zwei";
-
-        AnswerDialogs(form2.DruckenToolStripMenuItem);
-
-        string text = "";
-        for (int i = 0; i < 120 && text.Trim().Length == 0; i++)
-        {
-            Thread.Sleep(500);
-            var pdf = Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder, "*.pdf").Except(before).FirstOrDefault() : null;
-            if (pdf is not null)
-                text = PdfText(pdf);
-        }
+        var text = PrintToPdf("Zeile eins\r\nZeile zwei");
         Assert.Equal(new[] { "Zeile eins", "Zeile zwei" }, text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0 && l != "\f"));
+
+        // Eine überbreite Zeile wird umbrochen, Text über eine Seite hinaus geht auf der nächsten weiter.
+        text = PrintToPdf("Lang " + string.Join(" ", Enumerable.Range(1, 15).Select(i => "wort" + i)) + " Schluss\r\n"
+            + string.Join("\r\n", Enumerable.Range(1, 100).Select(i => "Zeile " + i)));
+        Assert.StartsWith("Lang wort1 ", text);
+        Assert.Contains("Schluss", text);
+        Assert.Contains("Zeile 100", text);
     }
 
     // Läuft ohne erreichbaren CUPS-Server (CUPS_SERVER zeigt ins Leere, siehe tests/run.sh): der Drucker existiert nicht.
@@ -148,6 +141,27 @@ public class ProgrammTests : IDisposable
         item.PerformClick();
         timer.Stop();
         return messages.ToArray();
+    }
+
+    // Druckt den Text über Form2s Menü auf den PDF-Drucker und gibt den Text der neuen PDF-Datei zurück.
+    private static string PrintToPdf(string text)
+    {
+        var pdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        var before = Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder, "*.pdf") : new string[0];
+        var form2 = MyProject.Forms.Form2;
+        form2.TextBox1.Text = text;
+
+        AnswerDialogs(form2.DruckenToolStripMenuItem);
+
+        string printed = "";
+        for (int i = 0; i < 120 && printed.Trim().Length == 0; i++)
+        {
+            Thread.Sleep(500);
+            var pdf = Directory.Exists(pdfFolder) ? Directory.GetFiles(pdfFolder, "*.pdf").Except(before).FirstOrDefault() : null;
+            if (pdf is not null)
+                printed = PdfText(pdf);
+        }
+        return printed;
     }
 
     private static string PdfText(string pdf)
