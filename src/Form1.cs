@@ -57,12 +57,11 @@ namespace DosiMed
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button1_Click;
                 if (_Button1 is not null)
-                    _Button1.Click -= value2;
+                    _Button1.Click -= Button1_Click;
                 _Button1 = value;
                 if (_Button1 is not null)
-                    _Button1.Click += value2;
+                    _Button1.Click += Button1_Click;
             }
         }
 

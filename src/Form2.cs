@@ -207,12 +207,11 @@ namespace DosiMed
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = ZurückToolStripMenuItem_Click;
                 if (_ZurückToolStripMenuItem is not null)
-                    _ZurückToolStripMenuItem.Click -= value2;
+                    _ZurückToolStripMenuItem.Click -= ZurückToolStripMenuItem_Click;
                 _ZurückToolStripMenuItem = value;
                 if (_ZurückToolStripMenuItem is not null)
-                    _ZurückToolStripMenuItem.Click += value2;
+                    _ZurückToolStripMenuItem.Click += ZurückToolStripMenuItem_Click;
             }
         }
 
@@ -231,12 +230,11 @@ namespace DosiMed
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = DruckenToolStripMenuItem_Click;
                 if (_DruckenToolStripMenuItem is not null)
-                    _DruckenToolStripMenuItem.Click -= value2;
+                    _DruckenToolStripMenuItem.Click -= DruckenToolStripMenuItem_Click;
                 _DruckenToolStripMenuItem = value;
                 if (_DruckenToolStripMenuItem is not null)
-                    _DruckenToolStripMenuItem.Click += value2;
+                    _DruckenToolStripMenuItem.Click += DruckenToolStripMenuItem_Click;
             }
         }
 
@@ -255,12 +253,11 @@ namespace DosiMed
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = InDieZwischenablageKopierenToolStripMenuItem_Click;
                 if (_InDieZwischenablageKopierenToolStripMenuItem is not null)
-                    _InDieZwischenablageKopierenToolStripMenuItem.Click -= value2;
+                    _InDieZwischenablageKopierenToolStripMenuItem.Click -= InDieZwischenablageKopierenToolStripMenuItem_Click;
                 _InDieZwischenablageKopierenToolStripMenuItem = value;
                 if (_InDieZwischenablageKopierenToolStripMenuItem is not null)
-                    _InDieZwischenablageKopierenToolStripMenuItem.Click += value2;
+                    _InDieZwischenablageKopierenToolStripMenuItem.Click += InDieZwischenablageKopierenToolStripMenuItem_Click;
             }
         }
 
@@ -279,12 +276,11 @@ namespace DosiMed
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = BeendenToolStripMenuItem_Click;
                 if (_BeendenToolStripMenuItem is not null)
-                    _BeendenToolStripMenuItem.Click -= value2;
+                    _BeendenToolStripMenuItem.Click -= BeendenToolStripMenuItem_Click;
                 _BeendenToolStripMenuItem = value;
                 if (_BeendenToolStripMenuItem is not null)
-                    _BeendenToolStripMenuItem.Click += value2;
+                    _BeendenToolStripMenuItem.Click += BeendenToolStripMenuItem_Click;
             }
         }
 
