@@ -27,33 +27,31 @@ namespace DosiMed
             checked
             {
                 bool lockTaken = false;
-                var obj = __ENCList;
                 try
                 {
-                    System.Threading.Monitor.Enter(obj, ref lockTaken);
+                    System.Threading.Monitor.Enter(__ENCList, ref lockTaken);
                     if (__ENCList.Count == __ENCList.Capacity)
                     {
-                        int num3 = 0;
-                        int num = __ENCList.Count - 1;
-                        for (int i = 0; i <= num; i++)
+                        int aliveCount = 0;
+                        int lastIndex = __ENCList.Count - 1;
+                        for (int i = 0; i <= lastIndex; i++)
                         {
-                            var wr = __ENCList[i];
-                            if (wr.IsAlive)
+                            if (__ENCList[i].IsAlive)
                             {
-                                if (i != num3)
-                                    __ENCList[num3] = __ENCList[i];
-                                num3++;
+                                if (i != aliveCount)
+                                    __ENCList[aliveCount] = __ENCList[i];
+                                aliveCount++;
                             }
                         }
-                        __ENCList.RemoveRange(num3, __ENCList.Count - num3);
+                        __ENCList.RemoveRange(aliveCount, __ENCList.Count - aliveCount);
                         __ENCList.Capacity = __ENCList.Count;
                     }
-                    __ENCList.Add(new System.WeakReference(RuntimeHelpers.GetObjectValue(value)));
+                    __ENCList.Add(new System.WeakReference(value));
                 }
                 finally
                 {
                     if (lockTaken)
-                        System.Threading.Monitor.Exit(obj);
+                        System.Threading.Monitor.Exit(__ENCList);
                 }
             }
         }
