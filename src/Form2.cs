@@ -362,8 +362,7 @@ namespace DosiMed
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    var ex1 = ex;
-                    MessageBox.Show("Leider ist beim Drucken ein Fehler aufgetreten", ex1.ToString());
+                    MessageBox.Show("Leider ist beim Drucken ein Fehler aufgetreten", ex.ToString());
                     ProjectData.ClearProjectError();
                 }
             }
