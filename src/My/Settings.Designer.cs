@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Configuration;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -15,7 +14,7 @@ namespace DosiMed.My
     {
         private static bool addedHandler;
 
-        private static object addedHandlerLockObject = RuntimeHelpers.GetObjectValue(new object());
+        private static object addedHandlerLockObject = new object();
 
         private static MySettings defaultInstance = (MySettings)Synchronized(new MySettings());
 
@@ -38,12 +37,11 @@ namespace DosiMed.My
             {
                 if (!addedHandler)
                 {
-                    var obj = addedHandlerLockObject;
-                    ObjectFlowControl.CheckForSyncLockOnValueType(obj);
+                    ObjectFlowControl.CheckForSyncLockOnValueType(addedHandlerLockObject);
                     bool lockTaken = false;
                     try
                     {
-                        System.Threading.Monitor.Enter(obj, ref lockTaken);
+                        System.Threading.Monitor.Enter(addedHandlerLockObject, ref lockTaken);
                         if (!addedHandler)
                         {
                             MyProject.Application.Shutdown += AutoSaveSettings;
@@ -53,7 +51,7 @@ namespace DosiMed.My
                     finally
                     {
                         if (lockTaken)
-                            System.Threading.Monitor.Exit(obj);
+                            System.Threading.Monitor.Exit(addedHandlerLockObject);
                     }
                 }
 
