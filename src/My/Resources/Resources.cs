@@ -1,7 +1,7 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Resources;
-using global::System.ComponentModel;
+using System.ComponentModel;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -31,8 +31,7 @@ namespace DosiMed.My.Resources
             {
                 if (ReferenceEquals(resourceMan, null))
                 {
-                    var temp = new ResourceManager("DosiMed.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
+                    resourceMan = new ResourceManager("DosiMed.Resources", typeof(Resources).Assembly);
                 }
 
                 return resourceMan;
